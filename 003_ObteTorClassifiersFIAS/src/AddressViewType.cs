@@ -1,0 +1,9 @@
+namespace ObteTor.Classifiers.FIAS {
+	public enum AddressViewType {
+		/// <summary>
+		/// No zero member, so a default value matches neither view type.
+		/// </summary>
+		Administrative = 1,
+		Municipal = 2
+	}
+}

@@ -1,0 +1,19 @@
+namespace ObteTor.Classifiers.FIAS
+{
+	public enum RankAddressObjectAdm
+	{
+		/// <summary>
+		/// Ranks differ from AddressLevel numbers: Street is 6 here but 8 there.
+		/// </summary>
+		Region = 1,
+		District = 2,
+		City = 3,
+		Settlement = 4,
+		PlanningStructure = 5,
+		Street = 6,
+		LandPlot = 7,
+		House = 8,
+		Flat = 9,
+		Room = 10,
+	}
+}
