@@ -6,7 +6,14 @@ namespace ObteTor.Classifiers.FIAS {
 		/// <summary>
 		/// No explicit values, so members are 0, 1, 2; reordering changes serialized meanings.
 		/// </summary>
-		AddressPartFound, AddressPartNotFound, AddressPartAbsent
+		AddressPartFound, AddressPartNotFound, AddressPartAbsent,
+		CorrectSuccess = AddressPartFound,
+		CorrectDiscarded = AddressPartNotFound,
+		CorrectMissing = AddressPartAbsent,
+		/// <summary>
+		/// Found under another name than the one given.
+		/// </summary>
+		CorrectCorrected = 3
 	}
 
 	[Serializable]

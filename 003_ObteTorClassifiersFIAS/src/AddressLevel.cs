@@ -16,6 +16,16 @@ namespace ObteTor.Classifiers.FIAS {
 		/// <summary>
 		/// Numbering jumps from 12 to 17, so levels are not consecutive.
 		/// </summary>
-		CarPlace = 17
+		CarPlace = 17,
+
+		// Other names the callers use for the same levels.
+		Russia = None,
+		AdedObject = Region,
+		AdmArea = District,
+		PlanningStucture = PlanningStructure,
+		RegionObjectSubLevelMax = Street,
+		Steading = LandPlot,
+		Building = House,
+		HouseObject = House
 	}
 }

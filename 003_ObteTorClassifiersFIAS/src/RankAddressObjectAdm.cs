@@ -15,5 +15,6 @@ namespace ObteTor.Classifiers.FIAS
 		House = 8,
 		Flat = 9,
 		Room = 10,
+		r1 = 1, r2 = 2, r3 = 3, r4 = 4, r5 = 5, r6 = 6, r7 = 7, r8 = 8, r9 = 9, r10 = 10,
 	}
 }
