@@ -338,10 +338,8 @@ namespace Classifiers.Dal
                     foreach (var ff in addressFilters.Where(f => f is ParentFiasCodeFilter))
                     {
                         paramIndex += 1;
-                        // The ParentFiasCodeFilter is cast to FiasCodeFilter and its FiasCode is
-                        // tested, yet the bound value is ParentFiasCode.
-                        var filter = (FiasCodeFilter)ff;
-                        if (filter.FiasCode != Guid.Empty)
+                        var filter = (ParentFiasCodeFilter)ff;
+                        if (filter.ParentFiasCode != Guid.Empty)
                         {
                             if (parentGuidFilterParamString.Length > 0) parentGuidFilterParamString.Append(" OR ");
                             parName = string.Format("parParentGUID{0}", paramIndex);
