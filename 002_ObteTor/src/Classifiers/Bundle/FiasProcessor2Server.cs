@@ -125,7 +125,7 @@ namespace Classifiers.Bundle
             return AddressService.IsDescendantAsync(
                 (long)ancestor, 
                 (long)descendant, 
-                addressViewType
+                (AddressType)addressViewType
             ).Result;
         }
 
@@ -136,7 +136,7 @@ namespace Classifiers.Bundle
             return AddressService.HasDescendantsAsync(
                 (long)parentAddress, 
                 (int)upTolevel, 
-                addressViewType
+                (AddressType)addressViewType
             ).Result;
         }
     }

@@ -82,7 +82,7 @@ namespace Classifiers.Bundle.Server
                     },
                     kladr_code = address.KladrCode,
                     postal_code = address.PostalCode,
-                    object_level_id = address.ObjectLevelId
+                    object_level_id = (AddressLevel)address.ObjectLevelId
                 });
                 
             var dataBytes = Encoding.UTF8.GetBytes(request);

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web;
-using CommonComponents.CorLib;
 using CommonComponents.Instrumentation;
 
 namespace ObteTor.Classifiers.FIAS
