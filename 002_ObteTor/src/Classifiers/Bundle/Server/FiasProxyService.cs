@@ -76,7 +76,6 @@ namespace Classifiers.Bundle.Server
                 // The token is added on every pass, so a repeated pass adds it to the same request
                 // again.
                 request.Headers.Add("master-token", MasterToken);
-                string additionalInfo = null;
 
                 HttpWebResponse response;
                 try
@@ -88,10 +87,8 @@ namespace Classifiers.Bundle.Server
                 catch (WebException e)
                 {
                     // On a WebException the error response is used, so an HTTP error status
-                    // reaches the caller as a normal result with the exception text put before the
-                    // body.
+                    // reaches the caller as a normal result with the service's own body.
                     response = (HttpWebResponse)e.Response;
-                    additionalInfo = $"{e.Message} при вызове {request.Method} {request.RequestUri}";
                 }
 
                 try
@@ -105,8 +102,6 @@ namespace Classifiers.Bundle.Server
                     // A stream read failure is returned as the body text instead of being thrown.
                     responseString = e.ToString();
                 }
-                if (!string.IsNullOrEmpty(additionalInfo))
-                    responseString = additionalInfo + " ответ " + responseString;
 
                 code = response.StatusCode;
                 if (code != HttpStatusCode.Continue)
