@@ -745,10 +745,10 @@ namespace ObteTor.Classifiers.FIAS
                 // A new WebRequest is made per call, with no timeout, headers or token set here,
                 // so AuthorizationToken is not sent with requests.
                 WebRequest webRequest = WebRequest.Create(url);
-                // The reader and response are not disposed here, so each call holds its connection
-                // until finalization.
-                var streamReader = new StreamReader(webRequest.GetResponse().GetResponseStream());
-                responseFromServer = streamReader.ReadToEnd();
+                // The response is disposed after reading, so its connection is free for the next call.
+                using (var response = webRequest.GetResponse())
+                using (var streamReader = new StreamReader(response.GetResponseStream()))
+                    responseFromServer = streamReader.ReadToEnd();
             }
             catch(Exception ex)
             {
