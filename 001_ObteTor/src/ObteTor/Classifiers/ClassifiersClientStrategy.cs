@@ -10,7 +10,6 @@ namespace ObteTor.Classifiers
 	using CommonComponents.Instrumentation;
 	using CommonComponents.Shared;
 	using CommonComponents.Shared.Strategy;
-	using CommonComponents.Utils.Commands;
 
 	/// <summary>
 	/// Клиентская стратегия модуля классификаторов.

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using CommonComponents.Utils;
 using ObteTor.Classifiers.FIAS;
-using ObteTor.ServiceFacades;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinMaskedEdit;

@@ -207,7 +207,7 @@ namespace ObteTor.Classifiers.Controls
         /// <param name="houseRecord">Запись о доме</param>
         /// <param name="flatRecord">Запись о квартире/комнате</param>
         /// <returns>Фильтр для поиска записей об адресе.</returns>
-        private static AddressFilter GetSearchFilter(
+        private AddressFilter GetSearchFilter(
             RankAddressObjectMun level, AddressPart regionRecord, AddressPart districtRecord,
             AddressPart citySettlementRecord, AddressPart cityRecord, AddressPart planningStructureRecord,
             AddressPart streetRecord, AddressPart steadRecord, AddressPart houseRecord, AddressPart flatRecord)

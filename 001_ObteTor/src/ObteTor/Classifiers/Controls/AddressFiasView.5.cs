@@ -12,12 +12,13 @@ using System.Xml.Serialization;
 using CommonComponents.Uc.Infrastructure.Interface;
 using CommonComponents.Utils.Async;
 using Infragistics.Win;
-using CommonComponents.CorLib;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinMaskedEdit;
 using CC = CommonComponents.Uc.Infrastructure.Interface.UcComponentCommand;
 using ObteTor.Classifiers.FIAS;
 using Timer = System.Windows.Forms.Timer;
+using Appearance = Infragistics.Win.Appearance;
+using AutoCompleteMode = Infragistics.Win.AutoCompleteMode;
 
 
 namespace ObteTor.Classifiers.Controls
@@ -859,6 +860,8 @@ namespace ObteTor.Classifiers.Controls
             // 0 for int and false for bool.
             return getDefaultGenericMethodInfo.MakeGenericMethod(t).Invoke(this, null);
         }
+
+        public T GetDefaultGeneric<T>() => default(T);
 
         #endregion
     }

@@ -3,11 +3,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using CommonComponents.Utils;
-using CommonComponents.Utils.Controls;
-using CommonComponents.Utils.ExceptionHandling;
-using CommonComponents.Utils.FilterExtention;
-using ObteTor.Classifiers.Bundle;
-using ObteTor.Classifiers.Contract;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
