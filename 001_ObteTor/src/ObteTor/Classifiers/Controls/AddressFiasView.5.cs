@@ -665,14 +665,14 @@ namespace ObteTor.Classifiers.Controls
                         _list.Add(part);
                 }
 
-                // The address is rewritten only when some part is new, and its details are taken
-                // from the last part, which is the deepest level passed.
+                // The address is rewritten when some part is new or the chain got shorter, and its
+                // details are taken from the deepest part that has them (parts typed by hand have none).
                 foreach (var part in _list)
                 {
-                    if (!Address.AddressParts.Contains(part))
+                    if (!Address.AddressParts.Contains(part) || _list.Count != Address.AddressParts.Count)
                     {
                         Address.AddressParts = _list.ToList();
-                        Address.AddressDetails = Address.AddressParts.Last().AddressDetails;
+                        Address.AddressDetails = Address.AddressParts.LastOrDefault(p => p.AddressDetails != null)?.AddressDetails;
                         return;
                     }
                 }
