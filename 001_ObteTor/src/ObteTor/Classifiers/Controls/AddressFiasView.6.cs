@@ -138,8 +138,9 @@ namespace ObteTor.Classifiers.Controls
 		private void ComboTx_ValueChanged(object sender, System.EventArgs e)
 		{
 			// The refresh writes these texts back, which would fire this handler again; InUpdate
-			// stops that loop. The part fields only count in hand-entry mode.
-			if (InUpdate || !cbCastomHouse.Checked)
+			// stops that loop. The part fields only count in hand-entry mode. A field emptied while
+			// no house is set is a validator clearing the fields, not an entry.
+			if (InUpdate || !cbCastomHouse.Checked || (HouseRecord == null && ((Control)sender).Text == ""))
 				return;
 
 			// A house with a nonzero IdObject comes from the register, so it is replaced by a new
@@ -221,7 +222,8 @@ namespace ObteTor.Classifiers.Controls
 
 		private void cbTypeFlat_ValueChanged(object sender, System.EventArgs e)
 		{
-			if (InUpdate)
+			// A field emptied while no flat is set is a validator clearing the fields, not an entry.
+			if (InUpdate || (FlatRecord == null && ((Control)sender).Text == ""))
 				return;
 
 			// A flat from the register is never edited in place; a hand-entered flat with IdObject
@@ -279,7 +281,8 @@ namespace ObteTor.Classifiers.Controls
 
 		private void cbTypeRoom_ValueChanged(object sender, System.EventArgs e)
 		{
-			if (InUpdate)
+			// A field emptied while no room is set is a validator clearing the fields, not an entry.
+			if (InUpdate || (RoomRecord == null && ((Control)sender).Text == ""))
 				return;
 
 			// A room from the register is replaced by a new hand-entered room, as with the flat
