@@ -720,7 +720,9 @@ namespace ObteTor.Classifiers.Controls
         private void AsyncLoadDataComplete(object sender, AsyncOperationCompletedEventArgs<object> eventArgs)
         {
             var dataModel = (DataAddressFromService)eventArgs.Result;
-            if (dataModel == null)
+            // After a failed call the presenter has shown the error and returns no parts: nothing
+            // is bound, so the list stays unloaded and the next drop-down asks again.
+            if (dataModel?.AddressPart == null)
                 return;
             // The completion handler binds the loaded parts to the combo of the level they were
             // requested for, so results arriving out of order still land in the right box.
