@@ -18,9 +18,8 @@ namespace ObteTor.Classifiers.Controls
 
 			AddressPart region = address.AddressParts.FirstOrDefault(rec => rec.AddressLevel == AddressLevel.Region);
 			
-			// && binds tighter than ||, so NullAddress alone enters this block. In that case
-			// region may be null, and the GetIndex call below would dereference it if the region
-			// list is already loaded.
+			// && binds tighter than ||, so NullAddress alone enters this block to load the region
+			// list; a region is selected from it only when the address has one.
 			if (region != null && !IsEmpty(region) || NullAddress)
 			{
 				// Region is the only level that never passes a name prefix, whatever OpenFast is,
@@ -31,7 +30,7 @@ namespace ObteTor.Classifiers.Controls
 					NeedRebindRegion = true;
 					return;
 				}
-				else if (cbRegion.SelectedIndex == -1)
+				else if (region != null && cbRegion.SelectedIndex == -1)
 				{
 					cbRegion.SelectedIndex = this.GetIndex(RankAddressObjectMun.Region, region.IdObject);
 					this.RegionValidating(cbRegion, new CancelEventArgs());
