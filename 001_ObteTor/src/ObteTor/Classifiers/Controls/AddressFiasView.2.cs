@@ -68,7 +68,7 @@ namespace ObteTor.Classifiers.Controls
 				}
 			}
 
-			AddressPart cityStettlement = address.AddressParts.FirstOrDefault(rec => rec.AddressLevel == AddressLevel.Settlement);
+			AddressPart cityStettlement = address.AddressParts.FirstOrDefault(rec => rec.AddressLevel == AddressLevel.CitySettlement);
 
 			if (cityStettlement != null)
 			{
@@ -91,7 +91,7 @@ namespace ObteTor.Classifiers.Controls
 				}
 			}
 
-			AddressPart city = address.AddressParts.FirstOrDefault(rec => rec.AddressLevel == AddressLevel.City);
+			AddressPart city = address.AddressParts.FirstOrDefault(rec => rec.AddressLevel == AddressLevel.City || rec.AddressLevel == AddressLevel.Settlement);
 
 			if (city != null)
 			{
@@ -265,7 +265,7 @@ namespace ObteTor.Classifiers.Controls
 					break;
 
 				case RankAddressObjectMun.CitySettlement:
-					AddressPart cityStettlement = address.AddressParts.FirstOrDefault(rec => rec.AddressLevel == AddressLevel.Settlement);
+					AddressPart cityStettlement = address.AddressParts.FirstOrDefault(rec => rec.AddressLevel == AddressLevel.CitySettlement);
 
 					if (cityStettlement != null && !IsEmpty(cityStettlement))
 					{
@@ -278,7 +278,7 @@ namespace ObteTor.Classifiers.Controls
 					break;
 
 				case RankAddressObjectMun.City:
-					AddressPart city = address.AddressParts.FirstOrDefault(rec => rec.AddressLevel == AddressLevel.City);
+					AddressPart city = address.AddressParts.FirstOrDefault(rec => rec.AddressLevel == AddressLevel.City || rec.AddressLevel == AddressLevel.Settlement);
 
 					if (city != null && !IsEmpty(city))
 					{
