@@ -54,6 +54,8 @@ namespace ObteTor.Classifiers.Controls
         // This reads the item selected in the combo box for the given level, after base.SetIndex
         // has updated it.
         AddressPart currPart = GetTypedListObject<AddressPart>(ComboBoxes[level]);
+        // With no part or no details at this level the codes and names are cleared, like the post index.
+        if (currPart?.AddressDetails == null) txtNO.Text = txtNOName.Text = txtTU.Text = txtTUName.Text = txtOktmo.Text = txtOktmoName.Text = txtOkato.Text = txtOkatoName.Text = string.Empty;
         
         if (currPart != null)
         {
