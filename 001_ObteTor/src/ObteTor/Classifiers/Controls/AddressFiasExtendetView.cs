@@ -259,8 +259,8 @@ namespace ObteTor.Classifiers.Controls
         // Reset on each run so the flag reflects only the current address.
         InvalidVID = false;
  
-        // Legal and BankWorkWithForeign share this list of allowed kinds.
-        if (EntityType == EntityTypeEnum.Legal || EntityType == EntityTypeEnum.BankWorkWithForeign)
+        // Legal entities; BankWorkWithForeign has its own list below.
+        if (EntityType == EntityTypeEnum.Legal)
         {
           // An empty NO field skips the kind check, so no colour or tooltip is set for it.
           if (sounNO != null && txtNO.Text != "")
