@@ -463,8 +463,8 @@ namespace ObteTor.Classifiers.Controls
     }
 
     /// <summary>
-    /// Fills the NO and TU codes and names from a stored address, then clears both address text
-    /// fields on every call, even when details are null.
+    /// Fills the NO and TU codes and names from a stored address, then shows both address strings
+    /// as base.Bind left them, even when details are null.
     /// </summary>
     protected override void Bind(AddressItem address, bool NullAddress = false)
     {
@@ -491,13 +491,13 @@ namespace ObteTor.Classifiers.Controls
         txtTU.Text = StrTU;        
 
         SounValue dictionaryNOIUL = GetSOUNDictRecord(StrNOIUL);
-        txtNOName.Text = dictionaryNOIUL.Description;
+        txtNOName.Text = dictionaryNOIUL?.Description;
 
         SounValue dictionaryTU = GetSOUNDictRecord(StrTU);
-        txtTUName.Text = dictionaryTU.Description;
+        txtTUName.Text = dictionaryTU?.Description;
       }
-      txtAddressMun.Text = string.Empty;
-      txtAddressKLADR.Text = string.Empty;
+      txtAddressMun.Text = strAddressMun;
+      txtAddressKLADR.Text = strAddressKLADR;
     }
 
     private void TxtOktmoKeyPress(object sender, KeyPressEventArgs e)
