@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using CommonComponents.Utils;
 using ObteTor.Classifiers.FIAS;
-using ObteTor.ServiceFacades;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinMaskedEdit;
@@ -55,6 +54,8 @@ namespace ObteTor.Classifiers.Controls
         // This reads the item selected in the combo box for the given level, after base.SetIndex
         // has updated it.
         AddressPart currPart = GetTypedListObject<AddressPart>(ComboBoxes[level]);
+        // With no part or no details at this level the codes and names are cleared, like the post index.
+        if (currPart?.AddressDetails == null) txtNO.Text = txtNOName.Text = txtTU.Text = txtTUName.Text = txtOktmo.Text = txtOktmoName.Text = txtOkato.Text = txtOkatoName.Text = string.Empty;
         
         if (currPart != null)
         {
@@ -258,8 +259,8 @@ namespace ObteTor.Classifiers.Controls
         // Reset on each run so the flag reflects only the current address.
         InvalidVID = false;
  
-        // Legal and BankWorkWithForeign share this list of allowed kinds.
-        if (EntityType == EntityTypeEnum.Legal || EntityType == EntityTypeEnum.BankWorkWithForeign)
+        // Legal entities; BankWorkWithForeign has its own list below.
+        if (EntityType == EntityTypeEnum.Legal)
         {
           // An empty NO field skips the kind check, so no colour or tooltip is set for it.
           if (sounNO != null && txtNO.Text != "")
@@ -462,8 +463,8 @@ namespace ObteTor.Classifiers.Controls
     }
 
     /// <summary>
-    /// Fills the NO and TU codes and names from a stored address, then clears both address text
-    /// fields on every call, even when details are null.
+    /// Fills the NO and TU codes and names from a stored address, then shows both address strings
+    /// as base.Bind left them, even when details are null.
     /// </summary>
     protected override void Bind(AddressItem address, bool NullAddress = false)
     {
@@ -490,13 +491,13 @@ namespace ObteTor.Classifiers.Controls
         txtTU.Text = StrTU;        
 
         SounValue dictionaryNOIUL = GetSOUNDictRecord(StrNOIUL);
-        txtNOName.Text = dictionaryNOIUL.Description;
+        txtNOName.Text = dictionaryNOIUL?.Description;
 
         SounValue dictionaryTU = GetSOUNDictRecord(StrTU);
-        txtTUName.Text = dictionaryTU.Description;
+        txtTUName.Text = dictionaryTU?.Description;
       }
-      txtAddressMun.Text = string.Empty;
-      txtAddressKLADR.Text = string.Empty;
+      txtAddressMun.Text = strAddressMun;
+      txtAddressKLADR.Text = strAddressKLADR;
     }
 
     private void TxtOktmoKeyPress(object sender, KeyPressEventArgs e)

@@ -12,12 +12,13 @@ using System.Xml.Serialization;
 using CommonComponents.Uc.Infrastructure.Interface;
 using CommonComponents.Utils.Async;
 using Infragistics.Win;
-using CommonComponents.CorLib;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinMaskedEdit;
 using CC = CommonComponents.Uc.Infrastructure.Interface.UcComponentCommand;
 using ObteTor.Classifiers.FIAS;
 using Timer = System.Windows.Forms.Timer;
+using Appearance = Infragistics.Win.Appearance;
+using AutoCompleteMode = Infragistics.Win.AutoCompleteMode;
 
 
 namespace ObteTor.Classifiers.Controls
@@ -664,14 +665,14 @@ namespace ObteTor.Classifiers.Controls
                         _list.Add(part);
                 }
 
-                // The address is rewritten only when some part is new, and its details are taken
-                // from the last part, which is the deepest level passed.
+                // The address is rewritten when some part is new or the chain got shorter, and its
+                // details are taken from the deepest part that has them (parts typed by hand have none).
                 foreach (var part in _list)
                 {
-                    if (!Address.AddressParts.Contains(part))
+                    if (!Address.AddressParts.Contains(part) || _list.Count != Address.AddressParts.Count)
                     {
                         Address.AddressParts = _list.ToList();
-                        Address.AddressDetails = Address.AddressParts.Last().AddressDetails;
+                        Address.AddressDetails = Address.AddressParts.LastOrDefault(p => p.AddressDetails != null)?.AddressDetails;
                         return;
                     }
                 }
@@ -719,7 +720,9 @@ namespace ObteTor.Classifiers.Controls
         private void AsyncLoadDataComplete(object sender, AsyncOperationCompletedEventArgs<object> eventArgs)
         {
             var dataModel = (DataAddressFromService)eventArgs.Result;
-            if (dataModel == null)
+            // After a failed call the presenter has shown the error and returns no parts: nothing
+            // is bound, so the list stays unloaded and the next drop-down asks again.
+            if (dataModel?.AddressPart == null)
                 return;
             // The completion handler binds the loaded parts to the combo of the level they were
             // requested for, so results arriving out of order still land in the right box.
@@ -859,6 +862,8 @@ namespace ObteTor.Classifiers.Controls
             // 0 for int and false for bool.
             return getDefaultGenericMethodInfo.MakeGenericMethod(t).Invoke(this, null);
         }
+
+        public T GetDefaultGeneric<T>() => default(T);
 
         #endregion
     }
