@@ -15,6 +15,8 @@ namespace ObteTor.Classifiers.Tests
     {
         private static readonly Lazy<string> DatabaseFile = new Lazy<string>(Build);
 
+        public static string DatabasePath => DatabaseFile.Value;
+
         public static ServiceCollection Services()
         {
             var services = new ServiceCollection();
