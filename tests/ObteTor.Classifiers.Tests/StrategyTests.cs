@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ObteTor.Classifiers.Tests
 {
-    public class ClassifiersOracleDatabaseStrategyTests
+    public class StrategyTests
     {
         private static StrategyContext Context(IServiceCollection services, object strategy)
             => new StrategyContext(services, strategy, new InstrumentationService().CreateProfilingEntry(TraceEventType.Information));
@@ -36,6 +36,10 @@ namespace ObteTor.Classifiers.Tests
             Assert.Throws<ConfigurationErrorsException>(() => strategy.InitializePreHandler(Context(services, new object())));
             Assert.Null(services.Get<IClassifiersDatabaseProviderFactory>());
             Assert.Throws<ArgumentNullException>(() => strategy.DeinitializePreHandler(null));
+
+            var client = new ClassifiersClientStrategy();
+            Assert.Throws<ConfigurationErrorsException>(() => client.InitializePreHandler(Context(services, new object())));
+            Assert.Throws<ArgumentNullException>(() => client.DeinitializePreHandler(null));
         }
     }
 }
