@@ -6,7 +6,6 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 {
     public enum EditAsType
     {
-        UseSpecifiedMask,
         String,
         Integer
     }
