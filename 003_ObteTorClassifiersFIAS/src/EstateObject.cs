@@ -11,12 +11,12 @@ namespace ObteTor.Classifiers.FIAS
         /// <summary>
         /// Тип объекта
         /// </summary>
-        public string Type { get; set; }
+        public virtual string Type { get; set; }
 
         /// <summary>
         /// Краткое обозначение типа объекта
         /// </summary>
-        public string ShortType { get; set; }
+        public virtual string ShortType { get; set; }
 
         /// <summary>
         /// Номер объекта

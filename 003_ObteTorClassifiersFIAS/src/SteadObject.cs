@@ -8,7 +8,6 @@ namespace ObteTor.Classifiers.FIAS {
 			get { return AddressLevel.LandPlot; }
 		}
 
-		public string Number { get; set; }
 		public override String ToString() {
 			// A null Number shows as an empty string rather than null.
 			return Number ?? "";
@@ -16,11 +15,11 @@ namespace ObteTor.Classifiers.FIAS {
 		/// <summary>
 		/// Type and ShortType are the same constant labels for every land plot.
 		/// </summary>
-		public string Type
+		public override string Type
 		{
 			get { return "Земельный участок"; }
 		}
-		public string ShortType
+		public override string ShortType
 		{
 			get { return "з/у"; }
 		}

@@ -30,6 +30,11 @@ namespace ObteTor.Classifiers.Tests
             Assert.Equal("Московская область, район Одинцовский, г Одинцово, улица Ленина, д. 5 корпус 2, квартира 12",
                 item.GetAdmAddress());
             Assert.StartsWith("143000, Российская Федерация, Московская область, городской округ Одинцовский,", item.MakeMunAddress(true, true));
+
+            item.AddressParts.RemoveRange(5, 2);
+            item.AddressParts.Add(new SteadObject { Number = "15" });
+            Assert.EndsWith("улица Ленина, Земельный участок 15", item.MakeMunAddress(false, false));
+            Assert.EndsWith("улица Ленина, Земельный участок 15", item.GetAdmAddress());
         }
 
         [Fact]
