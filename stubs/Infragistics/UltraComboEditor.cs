@@ -17,8 +17,8 @@ namespace Infragistics.Win.UltraWinEditors
         private object dataSource;
         private string displayMember;
         private Appearance appearance;
-        private AutoCompleteMode autoCompleteMode;
         private object value = "";
+        private int index = -1;
         private bool filling;
 
         public UltraComboEditor()
@@ -63,22 +63,18 @@ namespace Infragistics.Win.UltraWinEditors
         /// <summary>The selected item's value, or the text when none is selected.</summary>
         private object Value => SelectedItem != null ? SelectedItem.DataValue : Text;
 
+        /// <summary>Opens or closes the list; the typed text, caret and selection stay as they are.</summary>
+        public new bool DroppedDown
+        {
+            get => base.DroppedDown;
+            set => KeepTypedText(() => base.DroppedDown = value);
+        }
+
         /// <summary>The user is working in the editor.</summary>
         public bool IsInEditMode => ContainsFocus;
 
-        public new AutoCompleteMode AutoCompleteMode
-        {
-            get => autoCompleteMode;
-            set
-            {
-                autoCompleteMode = value;
-                base.AutoCompleteMode = value == AutoCompleteMode.SuggestAppend ? System.Windows.Forms.AutoCompleteMode.SuggestAppend
-                    : value == AutoCompleteMode.Suggest ? System.Windows.Forms.AutoCompleteMode.Suggest
-                    : value == AutoCompleteMode.Append ? System.Windows.Forms.AutoCompleteMode.Append
-                    : System.Windows.Forms.AutoCompleteMode.None;
-                base.AutoCompleteSource = AutoCompleteSource.ListItems;
-            }
-        }
+        /// <summary>Kept only: the view filters the list itself while the user types, so the base box completes nothing.</summary>
+        public new AutoCompleteMode AutoCompleteMode { get; set; }
 
         public Appearance Appearance
         {
@@ -103,7 +99,6 @@ namespace Infragistics.Win.UltraWinEditors
         /// <summary>Shows the items in the list, keeps the typed text when no item is selected, then reports the changes.</summary>
         private void ShowItems(int selectedIndex, bool refill = true)
         {
-            var oldIndex = base.SelectedIndex;
             var text = Text;
             filling = true;
             try
@@ -121,13 +116,45 @@ namespace Infragistics.Win.UltraWinEditors
             {
                 filling = false;
             }
-            if (base.SelectedIndex != oldIndex)
-                SelectionChanged?.Invoke(this, EventArgs.Empty);
-            RaiseValueChanged();
+            RaiseChanges();
         }
 
-        private void RaiseValueChanged()
+        /// <summary>
+        /// Runs a step in which the base ComboBox chooses the first item that starts with the typed text
+        /// (opening or closing the list, an arrow key, leaving the box). The editor keeps the typed text
+        /// instead: the step runs on an empty text, and the text and caret come back unless it chose an item.
+        /// </summary>
+        private void KeepTypedText(Action step)
         {
+            var text = Text;
+            var start = SelectionStart;
+            if (base.SelectedIndex >= 0 || text == "")
+            {
+                step();
+                return;
+            }
+            filling = true;
+            base.Text = "";
+            base.SelectedIndex = -1; // an empty item would match the empty text
+            filling = false;
+            step();
+            if (base.SelectedIndex >= 0)
+                return;
+            filling = true;
+            base.Text = text;
+            filling = false;
+            SelectionStart = start;
+            RaiseChanges();
+        }
+
+        /// <summary>Reports a selection or value that differs from the last one reported.</summary>
+        private void RaiseChanges()
+        {
+            if (base.SelectedIndex != index)
+            {
+                index = base.SelectedIndex;
+                SelectionChanged?.Invoke(this, EventArgs.Empty);
+            }
             if (Equals(value, Value))
                 return;
             value = Value;
@@ -139,8 +166,7 @@ namespace Infragistics.Win.UltraWinEditors
             if (filling)
                 return;
             base.OnSelectedIndexChanged(e);
-            SelectionChanged?.Invoke(this, e);
-            RaiseValueChanged();
+            RaiseChanges();
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -148,11 +174,38 @@ namespace Infragistics.Win.UltraWinEditors
             if (filling)
                 return;
             base.OnTextChanged(e);
+            var typed = Text == "" ? -1 : Items.List.FindIndex(item => item.DisplayText == Text);
             if (SelectedItem != null && Text != SelectedItem.DisplayText)
                 ShowItems(-1, false); // text typed over an item selects nothing
+            else if (SelectedItem == null && typed >= 0)
+            {
+                var caret = SelectionStart;
+                ShowItems(typed, false); // an item's text typed in full selects it
+                SelectionStart = caret;
+            }
             else
-                RaiseValueChanged();
+                RaiseChanges();
         }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape)
+                KeepTypedText(() => base.OnKeyDown(e));
+            else
+                base.OnKeyDown(e);
+        }
+
+        /// <summary>Enter and Escape only close the list: the text box under the combo would drop the selection for them.</summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (e.KeyChar == '\r' || e.KeyChar == (char)Keys.Escape)
+                e.Handled = true;
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e) => KeepTypedText(() => base.OnMouseDown(e));
+
+        protected override void OnLostFocus(EventArgs e) => KeepTypedText(() => base.OnLostFocus(e));
 
         /// <summary>Asks BeforeDropDown first; a cancelled drop-down is closed again at once.</summary>
         protected override void OnDropDown(EventArgs e)

@@ -34,11 +34,23 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
         public EditAsType EditAs { get; set; }
 
-        /// <summary>Null clears the box.</summary>
+        /// <summary>
+        /// The entered characters, without the prompt that the base box still shows while it raises
+        /// TextChanged; null clears the box.
+        /// </summary>
         public override string Text
         {
-            get => base.Text;
+            get => base.Text.Replace(PromptChar.ToString(), "");
             set => base.Text = value ?? "";
+        }
+
+        /// <summary>A character typed into the empty part of the box goes right after those entered.</summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            var end = MaskedTextProvider == null ? SelectionStart : MaskedTextProvider.LastAssignedPosition + 1;
+            if (SelectionLength == 0 && SelectionStart > end)
+                SelectionStart = end;
+            base.OnKeyPress(e);
         }
 
         public Appearance Appearance

@@ -29,7 +29,8 @@ namespace ObteTor.Classifiers.Tests
         {
             w.Start(null);
             Assert.Equal(new[] { "г Москва", "Московская обл", "г Санкт-Петербург" }, w.List("cbRegion"));
-            w.Choose("cbRegion", "Московская обл");
+            w.Press(w.Find<UltraMaskedEdit>("txtRegion"), "50");
+            Assert.Equal("Московская обл", w.Combo("cbRegion").Text);
             w.Open("cbDistrict");
             Assert.Equal(new[] { "г.о. Одинцовский", "м.р-н Рузский" }, w.List("cbDistrict"));
             w.Choose("cbDistrict", "м.р-н Рузский");
@@ -164,13 +165,17 @@ namespace ObteTor.Classifiers.Tests
         public void TypedTextNarrowsTheListAndAClearedLevelLeavesTheItem() => Window.Run(w =>
         {
             w.Start(null);
-            w.Type(w.Combo("cbRegion"), "моск");
+            var region = w.Combo("cbRegion");
+            w.Press(region, "Моск");
+            Assert.Equal(("Моск", true), (region.Text, region.DroppedDown));
             Assert.Equal(new[] { "г Москва", "Московская обл" }, w.List("cbRegion"));
-            w.Type(w.Combo("cbRegion"), "");
+            w.Press(region, Keys.Down, Keys.Down, Keys.Enter);
             w.Leave();
+            Assert.Equal(new ulong[] { 1000050 }, w.View.GetAddressItem().AddressParts.Select(p => p.IdObject));
             ChooseOdintsovo(w, "ул Вокзальная");
             Assert.Equal(4, w.View.GetAddressItem().AddressParts.Count);
-            w.Type(w.Combo("cbDistrict"), "");
+            w.Press(w.Combo("cbDistrict"), Keys.End);
+            w.Press(w.Combo("cbDistrict"), Enumerable.Repeat((object)Keys.Back, "г.о. Одинцовский".Length).ToArray());
             w.Leave();
             Assert.Equal(new ulong[] { 1000050 }, w.View.GetAddressItem().AddressParts.Select(p => p.IdObject));
         });

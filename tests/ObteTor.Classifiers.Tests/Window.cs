@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Concurrent;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -21,6 +22,7 @@ namespace ObteTor.Classifiers.Tests
     internal sealed class Window : IUcMessageService
     {
         private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+        private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
 
         static Window()
         {
@@ -108,6 +110,38 @@ namespace ObteTor.Classifiers.Tests
             Pump(20);
             control.Text = text;
             Pump(50);
+        }
+
+        /// <summary>
+        /// Focuses the editor and presses keys in it as the message loop hands them on: a Keys value as
+        /// key down, its character (Back, Enter, Escape) and key up; each character of a string as the
+        /// character the keyboard gives.
+        /// </summary>
+        public void Press(Control control, params object[] keys)
+        {
+            control.Focus();
+            Pump(20);
+            foreach (var key in keys)
+            {
+                if (key is string text)
+                    foreach (var character in text)
+                        Send(control, 0x102, character); // WM_CHAR
+                else
+                {
+                    Send(control, 0x100, (int)key); // WM_KEYDOWN
+                    if ((Keys)key == Keys.Back || (Keys)key == Keys.Enter || (Keys)key == Keys.Escape)
+                        Send(control, 0x102, (int)key); // the character these keys give
+                    Send(control, 0x101, (int)key); // WM_KEYUP
+                }
+                Pump(30);
+            }
+        }
+
+        private static void Send(Control control, int message, int parameter)
+        {
+            var m = Message.Create(control.Handle, message, (IntPtr)parameter, IntPtr.Zero);
+            if (control.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+                WndProc.Invoke(control, new object[] { m });
         }
 
         public void Leave()
