@@ -165,6 +165,8 @@ namespace ObteTor.Classifiers.Tests
             Assert.Equal(HttpStatusCode.Forbidden, Platform.ServicesWithToken("wrong").Get<IFiasProxyService>().Get("/api/spas/v2.0/GetRegions").Code);
             Assert.Throws<Exception>(() => proxy.Get("/api/other"));
             Assert.Throws<Exception>(() => proxy.Get("http://127.0.0.2/api/spas/GetRegions"));
+            var unreached = Platform.Services(Platform.Serve(_ => { }) + "api/spas/", Platform.Token).Get<IFiasProxyService>();
+            Assert.Throws<WebException>(() => unreached.Get("/api/spas/v2.0/GetRegions"));
         }
     }
 }

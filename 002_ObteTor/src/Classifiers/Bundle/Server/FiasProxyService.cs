@@ -84,10 +84,11 @@ namespace Classifiers.Bundle.Server
 
                     response = (HttpWebResponse)request.GetResponse();
                 }
-                catch (WebException e)
+                catch (WebException e) when (e.Response != null)
                 {
-                    // On a WebException the error response is used, so an HTTP error status
-                    // reaches the caller as a normal result with the service's own body.
+                    // On a WebException with a response the error response is used, so an HTTP error
+                    // status reaches the caller as a normal result with the service's own body; one
+                    // without a response (the service not reached) is thrown as it is.
                     response = (HttpWebResponse)e.Response;
                 }
 
@@ -99,8 +100,7 @@ namespace Classifiers.Bundle.Server
                 }
                 catch (Exception e)
                 {
-                    // A stream read failure is returned as the body text instead of being thrown.
-                    responseString = e.ToString();
+                    throw new Exception("Ошибка чтения ответа на запрос " + requestUri, e);
                 }
 
                 code = response.StatusCode;

@@ -111,7 +111,7 @@ namespace Classifiers.Bundle.Server
 
             // GetResponse throws WebException for most 4xx and 5xx replies, so the else branch
             // sees only non-OK codes that did not throw, such as other 2xx or 3xx codes.
-            var spasResponse = (HttpWebResponse)spasRequest.GetResponse();
+            using var spasResponse = (HttpWebResponse)spasRequest.GetResponse();
             if (spasResponse.StatusCode == HttpStatusCode.OK)
             {
                 var spas20Result = GetSpas20Result<SearchByPartsResult>(spasResponse);

@@ -742,9 +742,11 @@ namespace ObteTor.Classifiers.FIAS
             string responseFromServer = "";
             try
             {
-                // A new WebRequest is made per call, with no timeout, headers or token set here,
-                // so AuthorizationToken is not sent with requests.
+                // A new WebRequest is made per call, with no timeout set here; the token header is
+                // sent only when a token is set.
                 WebRequest webRequest = WebRequest.Create(url);
+                if (!string.IsNullOrEmpty(AuthorizationToken))
+                    webRequest.Headers.Add("master-token", AuthorizationToken);
                 // The response is disposed after reading, so its connection is free for the next call.
                 using (var response = webRequest.GetResponse())
                 using (var streamReader = new StreamReader(response.GetResponseStream()))
@@ -780,10 +782,8 @@ namespace ObteTor.Classifiers.FIAS
             }
             catch (Exception ex)
             {
-                // In this method a parse failure throws ApplicationException carrying the raw
-                // reply. The Ext search, the other text searches, the object-type lookup and the
-                // lookups by id and by FIAS code only write the message to the console and return
-                // null.
+                // A parse failure throws ApplicationException carrying the raw reply, here and in
+                // the searches and lookups below.
                 throw new ApplicationException("Ошибка обращения к сервису ФИАС Ответ сервера " + strJSON, ex);
             }
             return fiasAnswer;
@@ -893,9 +893,7 @@ namespace ObteTor.Classifiers.FIAS
             }
             catch (Exception ex)
             {
-                // Parse errors are written to the console and swallowed, so the caller gets null
-                // and cannot tell a bad reply apart from an empty one.
-                Console.Write(ex.Message);
+                throw new ApplicationException("Ошибка обращения к сервису ФИАС Ответ сервера " + strJSON, ex);
             }
             return fiasAnswer;
         }
@@ -922,7 +920,7 @@ namespace ObteTor.Classifiers.FIAS
             }
             catch (Exception ex)
             {
-                Console.Write(ex.Message);
+                throw new ApplicationException("Ошибка обращения к сервису ФИАС Ответ сервера " + strJSON, ex);
             }
             return fiasAnswer;
         }
@@ -947,7 +945,7 @@ namespace ObteTor.Classifiers.FIAS
             }
             catch (Exception ex)
             {
-                Console.Write(ex.Message);
+                throw new ApplicationException("Ошибка обращения к сервису ФИАС Ответ сервера " + strJSON, ex);
             }
             return fiasAnswer;
         }
@@ -976,7 +974,7 @@ namespace ObteTor.Classifiers.FIAS
             }
             catch (Exception ex)
             {
-                Console.Write(ex.Message);
+                throw new ApplicationException("Ошибка обращения к сервису ФИАС Ответ сервера " + strJSON, ex);
             }
             return fiasAnswer;
         }
@@ -1000,7 +998,7 @@ namespace ObteTor.Classifiers.FIAS
             }
             catch (Exception ex)
             {
-                Console.Write(ex.Message);
+                throw new ApplicationException("Ошибка обращения к сервису ФИАС Ответ сервера " + strJSON, ex);
             }
             return fiasAnswer;
         }
@@ -1027,7 +1025,7 @@ namespace ObteTor.Classifiers.FIAS
             }
             catch (Exception ex)
             {
-                Console.Write(ex.Message);
+                throw new ApplicationException("Ошибка обращения к сервису ФИАС Ответ сервера " + strJSON, ex);
             }
             return fiasAnswer;
         }
@@ -1055,7 +1053,7 @@ namespace ObteTor.Classifiers.FIAS
             }
             catch (Exception ex)
             {
-                Console.Write(ex.Message);
+                throw new ApplicationException("Ошибка обращения к сервису ФИАС Ответ сервера " + strJSON, ex);
             }
             return fiasAnswer;
         }
