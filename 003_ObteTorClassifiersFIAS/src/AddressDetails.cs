@@ -24,10 +24,9 @@ namespace ObteTor.Classifiers.FIAS {
         /// </summary>
         public string RegionCode {
             get {
-                // The first two characters of FullCode, or empty when it is shorter than two. For
-                // example, "5000000100000" gives "50". FullCode must be set, because a null value
-                // throws on Length.
-                return this.FullCode.Length < 2 ? "" : this.FullCode.Substring(0, 2);
+                // The first two characters of FullCode, or empty when it is unset or shorter than two.
+                // For example, "5000000100000" gives "50".
+                return this.FullCode == null || this.FullCode.Length < 2 ? "" : this.FullCode.Substring(0, 2);
             }
         }
 

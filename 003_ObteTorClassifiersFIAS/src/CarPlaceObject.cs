@@ -9,15 +9,14 @@ namespace ObteTor.Classifiers.FIAS
         }
 
         /// <summary>
-        /// Hides the settable base property with a fixed value, but only when accessed through this
-        /// type; code holding an EstateObject reference still sees the base value.
+        /// Type and ShortType are the same constant labels for every car place.
         /// </summary>
-        public new string Type
+        public override string Type
         {
             get { return "Машино-место"; }
         }
 
-        public new string ShortType
+        public override string ShortType
         {
             get { return "м/м"; }
         }

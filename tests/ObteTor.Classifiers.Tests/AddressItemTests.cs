@@ -35,6 +35,9 @@ namespace ObteTor.Classifiers.Tests
             item.AddressParts.Add(new SteadObject { Number = "15" });
             Assert.EndsWith("улица Ленина, Земельный участок 15", item.MakeMunAddress(false, false));
             Assert.EndsWith("улица Ленина, Земельный участок 15", item.GetAdmAddress());
+
+            item.AddressParts[5] = new CarPlaceObject { Number = "3" };
+            Assert.EndsWith("улица Ленина, Машино-место 3", item.MakeMunAddress(false, false));
         }
 
         [Fact]
