@@ -98,6 +98,9 @@ namespace ObteTor.Classifiers.Tests
             Assert.Equal(new[] { "Одинцовский" },
                 Names(new AddressLevelFilter { AddressLevel = AddressLevel.MunicipalDistrict }, new AddressLevelFilter { AddressLevel = AddressLevel.City },
                     new AddressObjectFilter { NamePrefix = "Одинцовский" }));
+            Assert.Equal(new[] { "Одинцово", "Одинцовский" },
+                Names(new AddressLevelFilter { AddressLevel = AddressLevel.MunicipalDistrict }, new AddressLevelFilter { AddressLevel = AddressLevel.City },
+                    new AddressObjectFilter { NamePrefix = "Одинц" }));
             Assert.Equal(new[] { "Московская" }, Names());
         }
     }

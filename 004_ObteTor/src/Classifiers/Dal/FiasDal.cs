@@ -354,10 +354,9 @@ namespace Classifiers.Dal
                         paramIndex += 1;
                         if (addrNameConsts.Length > 0) addrNameConsts.Append(" OR ");
                         parName = string.Format("parNAME{0}", paramIndex);
-                        addrNameConsts.Append(" NAME= :" + parName);
-                        // NamePrefix is bound for an equality test, so only whole-name matches are
-                        // returned.
-                        dbCommand.Parameters.Add(new OracleParameter(parName, ((AddressObjectFilter)ff).NamePrefix));
+                        addrNameConsts.Append(" FORMALNAME like :" + parName);
+                        // NamePrefix is bound with a trailing wildcard, so names that start with it match.
+                        dbCommand.Parameters.Add(new OracleParameter(parName, ((AddressObjectFilter)ff).NamePrefix + "%"));
                     }
 
                     var sqltext = new StringBuilder();
