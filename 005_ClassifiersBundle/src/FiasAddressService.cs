@@ -46,23 +46,22 @@ namespace Classifiers.Bundle
                nameof(GetRegionsAsync)));
 
         /// <summary>
-        /// The search string goes into the query unescaped, so characters such as '&amp;', '#' or
-        /// spaces change the request; the address type is sent by its enum name here, not by its
-        /// number.
+        /// The search string is escaped into the query; the address type is sent by its enum name
+        /// here, not by its number.
         /// </summary>
         public Task<IEnumerable<IAddressHintItem>> GetAddressHintAsync(string searchString, AddressType addressType, CancellationToken cancellationToken = default)
             => Task.FromResult(CommonProxyService.GetFromSpas<HintResult, IEnumerable<IAddressHintItem>>
-                ($"/api/spas/v2.0/GetAddressHint?search_string={searchString}&address_type={addressType}",
+                ($"/api/spas/v2.0/GetAddressHint?search_string={Uri.EscapeDataString(searchString ?? "")}&address_type={addressType}",
                 data => data.GetHints(),
                 nameof(GetAddressHintAsync)));
 
         /// <summary>
-        /// Same query shape as the hint lookup: the raw search string and the enum name of the
+        /// Same query shape as the hint lookup: the escaped search string and the enum name of the
         /// address type.
         /// </summary>
         public Task<IEnumerable<IAddressItem>> SearchAddressItemsAsync(string searchString, AddressType addressType, CancellationToken cancellationToken = default)
             => Task.FromResult(CommonProxyService.GetFromSpas<AddressesResult, IEnumerable<IAddressItem>>
-                ($"/api/spas/v2.0/SearchAddressItems?search_string={searchString}&address_type={addressType}",
+                ($"/api/spas/v2.0/SearchAddressItems?search_string={Uri.EscapeDataString(searchString ?? "")}&address_type={addressType}",
                 data => data.GetAddresses(),
                 nameof(SearchAddressItemsAsync)));
         /// <summary>
