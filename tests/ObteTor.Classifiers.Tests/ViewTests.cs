@@ -29,6 +29,8 @@ namespace ObteTor.Classifiers.Tests
         {
             w.Start(null);
             Assert.Equal(new[] { "г Москва", "Московская обл", "г Санкт-Петербург" }, w.List("cbRegion"));
+            w.Press(w.Find<UltraMaskedEdit>("txtRegion"), "07");
+            Assert.Equal(-1, w.Combo("cbRegion").SelectedIndex);
             w.Press(w.Find<UltraMaskedEdit>("txtRegion"), "50");
             Assert.Equal("Московская обл", w.Combo("cbRegion").Text);
             w.Open("cbDistrict");
@@ -135,6 +137,7 @@ namespace ObteTor.Classifiers.Tests
                 Window.Wait(() => !w.Messages.IsEmpty);
                 Assert.Contains("Ошибка Вызова сервиса ФИАС", w.Messages.Single());
                 Assert.Null(w.Combo("cbDistrict").DataSource);
+                Window.Wait(() => w.View.Cursor == Cursors.Default);
 
                 server = SpasServer.Start(prefix, Path.Combine(System.AppContext.BaseDirectory, "data.json"), Platform.Token);
                 w.Choose("cbDistrict", "г.о. Одинцовский");

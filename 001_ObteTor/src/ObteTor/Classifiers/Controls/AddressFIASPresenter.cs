@@ -99,8 +99,7 @@ namespace ObteTor.Classifiers.Controls
 		}
 
 		/// <summary>
-		/// Unlike its neighbours, this method swallows every failure silently and returns null with
-		/// no message or log.
+		/// Like its neighbours, a failure is shown and logged and null is returned.
 		/// </summary>
 		internal string getAdmAddress(AddressItem address)
 		{
@@ -114,14 +113,15 @@ namespace ObteTor.Classifiers.Controls
 				strParentID = adr.MakeAdmAddress(false, false);
 				return strParentID;
 			}
-			catch (WebException)
+			catch (WebException ex)
 			{
-				return null;
+                ExceptionHandler.ProcessError(serviceCollection, ex, "При выполнении сервисной операции произошла ошибка!");
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-				return null;
+                ExceptionHandler.ProcessError(serviceCollection, ex,"Возникла непредвиденная ситуация.");
 			}
+			return null;
 		}
 
 		internal AddressDetails getAddressItemDetails(AddressItem address)

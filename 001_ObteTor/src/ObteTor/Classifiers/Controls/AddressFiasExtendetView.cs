@@ -66,6 +66,8 @@ namespace ObteTor.Classifiers.Controls
             txtNO.Text = string.Empty;
             txtNOName.Text = string.Empty;
             txtTUName.Text = string.Empty;
+            txtOktmoName.Text = string.Empty;
+            txtOkatoName.Text = string.Empty;
             // Physical entities use the Fl codes. Every other entity type uses the Ul codes.
             if (EntityType == EntityTypeEnum.Physical)
             {

@@ -327,15 +327,13 @@ namespace ObteTor.Classifiers.Controls
             if (cbRegion.DataSource == null)
                 return;
 
-            // Leading zeros are dropped before matching because CbRegionSelectionChanged pads
-            // one-digit region codes to two, e.g. code "7" shows as "07" and "07" maps back to
-            // "7".
-            var RegCode = ultraMaskedEdit.Text.TrimStart('0');
+            // Region codes are padded to two before matching, as CbRegionSelectionChanged shows
+            // them, e.g. code "7" shows as "07" and "07" matches it.
+            var RegCode = ultraMaskedEdit.Text;
 
-            // StartsWith takes the first region whose code begins with the typed digits, so list
-            // order decides which element wins when several share a prefix.
+            // The first region whose shown code is the typed one.
             var RegionElement = ((List<AddressRegionObject>) cbRegion.DataSource)
-                .FirstOrDefault(m => m.RegionCode.StartsWith(RegCode));
+                .FirstOrDefault(m => m.RegionCode.PadLeft(2, '0').StartsWith(RegCode));
 
             if (RegionElement != null)
             {
@@ -771,7 +769,7 @@ namespace ObteTor.Classifiers.Controls
                     "Возникла непредвиденная ситуация.");
             }
 
-            // The counter drops only on completion; the failure path leaves it unchanged.
+            // The counter drops when a worker ends, on completion here and on failure below.
             NumAsyncWorkers--;
 
             // The default cursor returns only once no worker is left running.
@@ -795,6 +793,12 @@ namespace ObteTor.Classifiers.Controls
                 ExceptionHandler.ProcessError(ServiceCollection, ex,
                     "Возникла непредвиденная ситуация.");
             }
+
+            NumAsyncWorkers--;
+            if (NumAsyncWorkers < 1)
+            {
+                Cursor = Cursors.Default;
+            }
         }
 
         #endregion
@@ -810,6 +814,9 @@ namespace ObteTor.Classifiers.Controls
         {
             if (obj == null)
                 return true;
+
+            if (obj is string)
+                return string.IsNullOrWhiteSpace((string)obj);
 
             var collection = obj as IEnumerable;
             if (collection != null)

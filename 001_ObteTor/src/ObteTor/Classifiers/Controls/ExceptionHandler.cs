@@ -28,7 +28,7 @@ namespace ObteTor.Classifiers.Controls
             // With no service collection nothing is traced, and no exception is raised.
             if (services == null) return;
 
-            string strMessageToPresent = string.Format(errorText + Environment.NewLine);
+            string strMessageToPresent = errorText + Environment.NewLine;
             string buff = "";
             var instrService = services.Get<IInstrumentationService>();
             // Entries are written at Error level under the source "FIAS_Address_Form", which keeps
@@ -36,9 +36,9 @@ namespace ObteTor.Classifiers.Controls
             var template = new ProfilingEntryTemplate(TraceEventType.Error, (ushort) 1,
                                                       "FIAS_Address_Form", (ushort) 0);
 
-            // CreateProfilingHelper can return null when the entry cast fails; the next line then
-            // throws, because helper is not checked.
+            // CreateProfilingHelper returns null when the entry cast fails; nothing is traced then.
             var profilingHelper = CreateProfilingHelper(instrService, template);
+            if (profilingHelper == null) return;
             CheckpointHelper checkpoint = profilingHelper.CreateCheckpoint("Call_info", strMessageToPresent);
 
             if (addressFilter != null)
@@ -120,6 +120,7 @@ namespace ObteTor.Classifiers.Controls
                                                       "TpAccounting", (ushort) 0);
 
             ProfilingHelper profilingHelper = CreateProfilingHelper(instrService, template);
+            if (profilingHelper == null) return;
             CheckpointHelper checkpoint = profilingHelper.CreateCheckpoint("ExceptionHandler", formatText);
             checkpoint.AddMonitoringItem("ex", () => ex);
             instrService.Write(profilingHelper.GetProfilingEntry());

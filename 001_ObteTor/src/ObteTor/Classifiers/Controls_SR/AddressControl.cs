@@ -111,10 +111,9 @@ namespace ObteTor.Classifiers.ControlsСSR
 
         public bool ShowSounAdr
         {
-          // In WinForms, Visible reads false while any parent is hidden, so this can return false
-          // even after being set to true.
-          get { return pSoun.Visible; }
-          set { pSoun.Visible = value; }
+          // The setting is kept in its own field, as Visible reads false while any parent is hidden.
+          get { return _ShowSounAdr; }
+          set { _ShowSounAdr = value; pSoun.Visible = value; }
         }
 
         public override void Initialize(IFiasProcessor2 fiasProcessor, AddressItem item)
@@ -141,10 +140,13 @@ namespace ObteTor.Classifiers.ControlsСSR
                 return;
 
             AddressDetails ad = Item.AddressDetails;
-            // With no details yet, they are created on the planning-level part.
+            // With no details yet, they are created on the planning-level part; without that part
+            // the codes are not kept.
             if (ad == null)
             {
                 AddressPart ap_soun = Item.GetAddressPartByLevel(AddressLevel.ADDRESS_PLAN);
+                if (ap_soun == null)
+                    return;
                 if (ap_soun.AddressDetails == null)
                     ap_soun.AddressDetails = new AddressDetails();
 

@@ -193,6 +193,12 @@ namespace ObteTor.Classifiers.ControlsСSR
                     }
                 }
             }
+            catch
+            {
+                // A failed search leaves the control usable.
+                InUpdate = false;
+                throw;
+            }
             finally
             {
                 Cursor = Cursors.Arrow;
@@ -237,6 +243,12 @@ namespace ObteTor.Classifiers.ControlsСSR
             {
                 InUpdate = true;
                 AddressItem AI = SelectedRecord();
+                // Nothing chosen while text is typed: the current item stays as it is.
+                if ((AI == null) && (Combo.Text != ""))
+                {
+                    InUpdate = false;
+                    return;
+                }
                 // Empty text with nothing selected means the user cleared the field. The current
                 // item is reused with its parts and details emptied.
                 if ((AI == null)
